@@ -53,10 +53,10 @@ public class SetFigures2 : MonoBehaviour
     private void GetPlayerStatus()
     {
         // Standard defaults to 2, so a fresh save shows it.
-        standard = PlayerPrefs.GetInt("standard2", 2);
-        fade = PlayerPrefs.GetInt("fade2", 0);
-        stripes = PlayerPrefs.GetInt("stripes2", 0);
-        sea = PlayerPrefs.GetInt("shore", 0);
-        circle = PlayerPrefs.GetInt("circle2", 0);
+        standard = PlayerPrefs.GetInt("standard", 2);
+        fade = PlayerPrefs.GetInt("fade", 0);
+        stripes = PlayerPrefs.GetInt("stripes", 0);
+        sea = PlayerPrefs.GetInt("sea", 0);
+        circle = PlayerPrefs.GetInt("circle", 0);
     }
 }

@@ -80,6 +80,24 @@ public class ShopTests : FreshSave
     }
 }
 
+public class PlayerTests : FreshSave
+{
+    [Fact]
+    public void PlayerWearsTheSkinEquippedInTheShop()
+    {
+        Assert.Equal("Standard", Program.OpenPlayer().sprite.name);
+
+        PlayerPrefs.SetInt("Balance", 30);
+        StoreManager shop = Program.OpenShop();
+        shop.buyItem(1);
+        shop.buyItem(1);
+        Assert.Equal("Fade", Program.OpenPlayer().sprite.name);
+
+        shop.buyItem(0);
+        Assert.Equal("Standard", Program.OpenPlayer().sprite.name);
+    }
+}
+
 public class SwipeTests
 {
     [Theory]
